@@ -29,7 +29,7 @@ public class adsBanne : MonoBehaviour
         Advertisement.Show(bannerPlacement);
     }
  
-    public string bannerPlacement = "baner";
+    public string bannerPlacement = "banner";
    
    
 }
