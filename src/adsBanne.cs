@@ -21,9 +21,9 @@ public class adsBanne : MonoBehaviour
  
     IEnumerator ShowBannerWhenReady()
     {
-        // Checks twice a second and keeps waiting for as long as the "banner" placement is not
+        // Checks twice a second and keeps waiting for as long as the banner placement is not
         // ready.
-        while (!Advertisement.IsReady("banner")) {
+        while (!Advertisement.IsReady(bannerPlacement)) {
             yield return new WaitForSeconds(0.5f);
         }
         Advertisement.Show(bannerPlacement);
